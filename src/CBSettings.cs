@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class CBSettings : MonoBehaviour {
+
+	void Start () {
+	}
+	
+	void Update () {
+	}
+}
