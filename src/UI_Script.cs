@@ -18,7 +18,7 @@ public class UI_Script : MonoBehaviour {
     {
         if(started)
         {
-            timer -= 1 * Time.deltaTime;
+            timer -= Time.deltaTime;
             timerInt = (int)timer;
             timeCount.text = timerInt.ToString();
 
